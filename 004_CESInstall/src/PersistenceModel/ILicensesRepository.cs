@@ -1,0 +1,10 @@
+namespace CESInstall.PersistenceModel
+{
+    /// <summary>
+    /// Internal contract for licence retrieval.
+    /// </summary>
+    interface ILicensesRepository
+    {
+        void GetLicenses();
+    }
+}

@@ -1,0 +1,7 @@
+namespace CESInstall.PersistenceModel.MyMelrezo
+{
+    // ReSharper disable once ClassNeverInstantiated.Global
+    public class VoidRequestData
+    {
+    }
+}

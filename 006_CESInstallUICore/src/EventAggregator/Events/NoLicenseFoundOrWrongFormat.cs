@@ -1,0 +1,13 @@
+namespace CESInstallUI.Core.EventAggregator.Events
+{
+    /// <summary>
+    /// Has no payload; only the event type is needed for routing.
+    /// </summary>
+    public class NoLicenseFoundOrWrongFormat
+    {
+        public NoLicenseFoundOrWrongFormat()
+        {
+            
+        }
+    }
+}
