@@ -111,7 +111,7 @@ namespace Bootstrapper.Core
 
         public string DownloadServiceLicenseUrl { get; protected set; }
         public string BundleDisplayName { get; protected set; }
-        public bool IsQuietInstallation { get { return Command.Display < LaunchDisplay.Full; } }
+        public bool IsQuietInstallation { get { return Command.Display < Display.Full; } }
 
         public ICommandLineArguments CommandLineArguments { get; protected set; }
 

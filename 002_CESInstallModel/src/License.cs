@@ -9,7 +9,13 @@ namespace CESInstall.Model
     public enum RenewalType
     {
         Subscription = 1,
-        Perpetual = 1 << 1
+        Perpetual = 1 << 1,
+        // Other names for the subscription licence.
+        Enrolment = Subscription,
+        Enrollment = Subscription,
+        All = Subscription | Perpetual,
+        // Before the user chooses, every edition counts.
+        Initial = All
     }
 
     public struct License

@@ -16,6 +16,9 @@ using CESInstallUI;
 using Melrezo.MyMelrezo.DTO.CES.Serialization.V3;
 using Melrezo.Web.RestClient;
 using CESInstallUI.Model;
+using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
+
+[assembly: BootstrapperApplication(typeof(EduPack.Bootstrapper.EduPackBootstrapper))]
 
 namespace EduPack.Bootstrapper
 {

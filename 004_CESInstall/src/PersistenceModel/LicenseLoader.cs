@@ -30,7 +30,7 @@ namespace CESInstall.PersistenceModel
         static LicenseLoader()
         {
             Mapper.CreateMap<LicenseDTO, License>()
-                .ConstructUsing(dto => new License(dto.Id, dto.Description, dto.Group.ConvertEnum<LicenseGroup>(), dto.Expiry));
+                .ConstructUsing(dto => new License(dto.Id, dto.Description, dto.Group.ConvertEnum<CESInstall.Model.Licensing.LicenseGroup>(), dto.Expiry));
         }
 
         public static LicenseProvider LoadFromFile(string path, string mainLicenseId)

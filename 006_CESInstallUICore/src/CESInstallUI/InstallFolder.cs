@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Microsoft.WindowsAPICodePack.Shell;
 namespace CESInstallUI
 {
     /// <summary>

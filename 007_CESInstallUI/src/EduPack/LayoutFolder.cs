@@ -1,6 +1,5 @@
 using System;
 using CESInstallUI.Core;
-using CESInstallUI.Core.Encoding;
 
 namespace CESInstallUI.EduPack
 {

@@ -1,0 +1,16 @@
+namespace CESInstallUI.Core.InstallationFlow.StateMachine
+{
+    /// <summary>
+    /// A page of the wizard's flow; each state is one shared instance, matched by reference.
+    /// </summary>
+    public interface IInstallationState
+    {
+    }
+
+    /// <summary>
+    /// What moves the flow from one state to the next; each trigger is one shared instance.
+    /// </summary>
+    public interface IStateTrigger
+    {
+    }
+}
