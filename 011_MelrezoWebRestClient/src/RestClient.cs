@@ -41,8 +41,7 @@ namespace Melrezo.Web.RestClient
 
 		public T GetItem(string api)
 		{
-			string response = webClient.DownloadString(new Uri(baseAddress, api));
-			return DeserializeResponse(response);
+			return Send(() => webClient.DownloadString(new Uri(baseAddress, api)));
 		}
 
 		public void PostItemAsync(string api, string data, NameValueCollection queryParameters)
@@ -58,8 +57,20 @@ namespace Melrezo.Web.RestClient
 		{
 			Uri address = new Uri(baseAddress, api);
 			webClient.QueryString = queryParameters;
-			string response = webClient.UploadString(address, data);
-			return DeserializeResponse(response);
+			return Send(() => webClient.UploadString(address, data));
+		}
+
+		private T Send(Func<string> request)
+		{
+			try
+			{
+				return DeserializeResponse(request());
+			}
+			catch (WebException e) when (WasUnauthorized(e))
+			{
+				// As on the async path, the localized message replaces the server's text for 401.
+				throw new WebException(ErrorMessage(e), e, e.Status, e.Response);
+			}
 		}
 
 		private void OnUploadCompleted(object o, UploadStringCompletedEventArgs args)
