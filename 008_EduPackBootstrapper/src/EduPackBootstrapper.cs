@@ -44,7 +44,7 @@ namespace EduPack.Bootstrapper
             editionsDownloaderAsync.DownloadSuccessful += EditionsDownloadedSuccessfully;
 
             var licenseDownloaderAsync = new LicenseDownloaderAsync(
-                new DownloaderAsync<string>(new ProxyRestClientFactory<string>(installationEnvironment.DownloadServiceLicenseUrl)));
+                new DownloaderAsync<string>(new ProxyRestClientFactory(installationEnvironment.DownloadServiceLicenseUrl)));
 
             licenseDownloaderAsync.DownloadSuccessful += LicenseDownloadedSuccessfully;
 
