@@ -1,3 +1,5 @@
+using System.Text.RegularExpressions;
+
 namespace CESInstallUI.Core.InstallationFlow.StateMachine
 {
     /// <summary>
@@ -12,5 +14,14 @@ namespace CESInstallUI.Core.InstallationFlow.StateMachine
     /// </summary>
     public interface IStateTrigger
     {
+    }
+
+    /// <summary>
+    /// Base of the state and trigger classes: ToString gives the class name less its State or
+    /// Trigger suffix, for example "LegalNotice".
+    /// </summary>
+    public abstract class FlowElement
+    {
+        public override string ToString() => Regex.Replace(GetType().Name, "(State|Trigger)$", "");
     }
 }

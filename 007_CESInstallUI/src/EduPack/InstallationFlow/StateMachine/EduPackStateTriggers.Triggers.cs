@@ -4,29 +4,10 @@ namespace CESInstallUI.EduPack.InstallationFlow.StateMachine
 {
     public static partial class EduPackStateTriggers
     {
-        private sealed class UILanguageChosenTrigger : IStateTrigger
-        {
-            public override string ToString() => "UILanguageChosen";
-        }
-
-        private sealed class LicenseTypeSelectedTrigger : IStateTrigger
-        {
-            public override string ToString() => "LicenseTypeSelected";
-        }
-
-        private sealed class InstallSelectedTrigger : IStateTrigger
-        {
-            public override string ToString() => "InstallSelected";
-        }
-
-        private sealed class LayoutSelectedTrigger : IStateTrigger
-        {
-            public override string ToString() => "LayoutSelected";
-        }
-
-        private sealed class EditionSelectedTrigger : IStateTrigger
-        {
-            public override string ToString() => "EditionSelected";
-        }
+        private sealed class UILanguageChosenTrigger : FlowElement, IStateTrigger { }
+        private sealed class LicenseTypeSelectedTrigger : FlowElement, IStateTrigger { }
+        private sealed class InstallSelectedTrigger : FlowElement, IStateTrigger { }
+        private sealed class LayoutSelectedTrigger : FlowElement, IStateTrigger { }
+        private sealed class EditionSelectedTrigger : FlowElement, IStateTrigger { }
     }
 }
