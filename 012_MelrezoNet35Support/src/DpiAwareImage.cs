@@ -10,14 +10,11 @@ namespace Melrezo.PresentationFramework.Controls
     /// </summary>
     public class DpiAwareImage : Image
     {
-        private ImageSource sourceBaseDpi;
-
         public ImageSource SourceBaseDpi
         {
-            get { return sourceBaseDpi; }
+            get { return Source; }
             set
             {
-                sourceBaseDpi = value;
                 Source = value;
                 if (value is BitmapSource bitmap)
                 {
