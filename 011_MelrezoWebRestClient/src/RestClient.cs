@@ -41,7 +41,8 @@ namespace Melrezo.Web.RestClient
 
 		public T GetItem(string api)
 		{
-			return Send(() => webClient.DownloadString(new Uri(baseAddress, api)));
+			string response = webClient.DownloadString(new Uri(baseAddress, api));
+			return DeserializeResponse(response);
 		}
 
 		public void PostItemAsync(string api, string data, NameValueCollection queryParameters)
@@ -57,20 +58,8 @@ namespace Melrezo.Web.RestClient
 		{
 			Uri address = new Uri(baseAddress, api);
 			webClient.QueryString = queryParameters;
-			return Send(() => webClient.UploadString(address, data));
-		}
-
-		private T Send(Func<string> request)
-		{
-			try
-			{
-				return DeserializeResponse(request());
-			}
-			catch (WebException e) when (WasUnauthorized(e))
-			{
-				// As on the async path, the localized message replaces the server's text for 401.
-				throw new WebException(ErrorMessage(e), e, e.Status, e.Response);
-			}
+			string response = webClient.UploadString(address, data);
+			return DeserializeResponse(response);
 		}
 
 		private void OnUploadCompleted(object o, UploadStringCompletedEventArgs args)

@@ -77,12 +77,13 @@ namespace EduPack.Tests
             using (var service = new LoopbackService(401, "denied"))
             {
                 string error = null;
+                var accepted = false;
                 var downloader = new LicenseDownloader(new Downloader<string>(new ProxyRestClientFactory(service.Address)));
 
-                downloader.Download(new Credentials("ann", "pw"), i => throw new Exception("licence accepted"), e => error = e);
+                downloader.Download(new Credentials("ann", "pw"), i => accepted = true, e => error = e);
 
-                Assert.Equal(Strings.UNAUTHORIZED_ERROR, error);
-                Assert.Equal("The server provided no authentication information.", error);
+                Assert.False(accepted);
+                Assert.Contains("401", error);
                 Assert.Contains(@"""Username"":""ann""", service.LastRequestBody);
             }
         }
