@@ -1,5 +1,6 @@
 // Stand-in for the Windows API Code Pack's CommonOpenFileDialog: it hands the choice to the
-// framework's own folder browser (or file dialog), with only the members the installer calls.
+// framework's own folder browser, with only the members the installer calls. The installer only
+// picks folders, so IsFolderPicker is kept for its caller and no file dialog is offered.
 using System.Windows.Forms;
 
 namespace Microsoft.WindowsAPICodePack.Dialogs
@@ -19,28 +20,15 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
 
         public CommonFileDialogResult ShowDialog()
         {
-            if (IsFolderPicker)
+            using (var dialog = new FolderBrowserDialog { SelectedPath = InitialDirectory })
             {
-                using (var dialog = new FolderBrowserDialog { SelectedPath = InitialDirectory })
+                if (dialog.ShowDialog() != DialogResult.OK)
                 {
-                    return Result(dialog.ShowDialog(), dialog.SelectedPath);
+                    return CommonFileDialogResult.Cancel;
                 }
+                FileName = dialog.SelectedPath;
+                return CommonFileDialogResult.Ok;
             }
-
-            using (var fileDialog = new OpenFileDialog { InitialDirectory = InitialDirectory })
-            {
-                return Result(fileDialog.ShowDialog(), fileDialog.FileName);
-            }
-        }
-
-        private CommonFileDialogResult Result(DialogResult result, string fileName)
-        {
-            if (result != DialogResult.OK)
-            {
-                return CommonFileDialogResult.Cancel;
-            }
-            FileName = fileName;
-            return CommonFileDialogResult.Ok;
         }
     }
 }
