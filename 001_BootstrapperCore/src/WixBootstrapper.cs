@@ -334,11 +334,15 @@ namespace Bootstrapper.Core
 
                 var layoutPath = Engine.StringVariables["WixBundleLayoutDirectory"];
 
-                var licensePath = Path.Combine(layoutPath, licenseFileName);
-                var tempPath = Path.Combine(tempFolder, licenseFileName);
+                // Without a downloaded license there is nothing to copy beside the layout.
+                if (tempFolder != null)
+                {
+                    var licensePath = Path.Combine(layoutPath, licenseFileName);
+                    var tempPath = Path.Combine(tempFolder, licenseFileName);
 
-                Directory.CreateDirectory(layoutPath);
-                File.Copy(tempPath, licensePath);
+                    Directory.CreateDirectory(layoutPath);
+                    File.Copy(tempPath, licensePath, true);
+                }
             }
 
             // We need to ensure that all install conditions are false to keep a stable machine state
