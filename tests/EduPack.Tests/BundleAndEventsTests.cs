@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -51,8 +52,9 @@ namespace EduPack.Tests
         private class Subscriber : ISubscriber<Event>, ISubscriber<OtherEvent>
         {
             public readonly List<object> Received = new List<object>();
+            public Action OnOther = () => { };
             public void OnEvent(Event e) => Received.Add(e);
-            public void OnEvent(OtherEvent e) => Received.Add(e);
+            public void OnEvent(OtherEvent e) { Received.Add(e); OnOther(); }
         }
 
         [Fact]
@@ -72,6 +74,12 @@ namespace EduPack.Tests
 
             Assert.Same(published, Assert.Single(first.Received));
             Assert.Same(published, Assert.Single(second.Received));
+
+            // A handler that subscribes another listener of the same event keeps the rest notified.
+            first.OnOther = () => aggregator.Subscribe(new Subscriber());
+            var other = new OtherEvent();
+            aggregator.Publish(other);
+            Assert.Same(other, second.Received.Last());
         }
 
         [Fact]

@@ -4,7 +4,10 @@ using System.Runtime.Serialization;
 using CESInstall.Model;
 using CESInstall.Model.EduPack;
 using CESInstall.Model.EduPack.MyMelrezo;
+using CESInstallUI.Core.EventAggregator;
+using CESInstallUI.Core.InstallationFlow;
 using CESInstallUI.Core.InstallationFlow.StateMachine;
+using CESInstallUI.Core.ViewModels;
 using CESInstallUI.Core.Wizard;
 using CESInstallUI.EduPack.InstallationFlow.StateMachine;
 using CESInstallUI.Model;
@@ -87,6 +90,30 @@ namespace EduPack.Tests
             var exception = Assert.Throws<InvalidOperationException>(() => machine.Fire(CoreStateTriggers.InstallComplete));
             Assert.Contains("ChooseUILanguage", exception.Message);
             Assert.Equal("SelectEdition is not a handled flow state", new InstallationStateUnhandledException(EduPackInstallationStates.SelectEdition).Message);
+        }
+
+        private class Page : WizardPageViewModel { }
+
+        private class LegalNoticeOnly : IViewModelProvider<WizardPageViewModel>
+        {
+            public readonly Page Page = new Page();
+            public WizardPageViewModel Get(IInstallationState state) => state == CoreInstallationStates.LegalNotice ? Page : null;
+        }
+
+        [Fact]
+        public void WizardLeavesItsPageForAStateWithoutOne()
+        {
+            var machine = Create(PackageManager());
+            machine.Fire(CoreStateTriggers.NoUpdateAvailable);
+            var provider = new LegalNoticeOnly();
+            var conductor = new ViewModelConductor<WizardPageViewModel>(machine, provider);
+            var wizard = new MainPageViewModel(new FakeInstallationEnvironment(), null, conductor, new SingleThreadedEventAggregator());
+            Assert.True(provider.Page.IsCurrentPage);
+
+            wizard.CurrentPage = conductor.MoveToNextView(CoreStateTriggers.LegalNoticeAccepted);
+
+            Assert.Null(wizard.CurrentPage);
+            Assert.False(provider.Page.IsCurrentPage);
         }
 
         [Fact]

@@ -48,15 +48,16 @@ namespace CESInstallUI.Core.EventAggregator
 
             // Create a new list for any old weak references
             List<WeakReference> cleanupSubscriberList = new List<WeakReference>();
-            // Iterate through the list of subscribers
-            foreach(WeakReference wrSubscriber in subscriberList)
+            // Iterate through a copy of the list of subscribers, so a handler may subscribe others
+            foreach(WeakReference wrSubscriber in subscriberList.ToList())
             {
                 // Subscribers are held weakly and never unsubscribe. A collected one is skipped
-                // and removed after this loop, because the list cannot change while it is being
-                // enumerated.
-                if (wrSubscriber.IsAlive)
+                // and removed after this loop. The target is read once, so it cannot be collected
+                // between the check and the call.
+                var subscriber = (ISubscriber<TEvent>)wrSubscriber.Target;
+                if (subscriber != null)
                 {
-                    ((ISubscriber<TEvent>)wrSubscriber.Target).OnEvent(eventToPublish);
+                    subscriber.OnEvent(eventToPublish);
                 }
                 else
                 {

@@ -44,11 +44,10 @@ namespace CESInstallUI.Core.Wizard
                 }
 
                 currentPage = value;
-                // Runs before the null check below, so assigning null here would throw.
-                SubscribeToPageEvents(currentPage);
 
                 if (currentPage != null)
                 {
+                    SubscribeToPageEvents(currentPage);
                     currentPage.IsCurrentPage = true;
                 }
                 RaisePropertyChanged(() => CurrentPage);
