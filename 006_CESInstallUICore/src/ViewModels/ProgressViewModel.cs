@@ -221,9 +221,9 @@ namespace CESInstallUI.Core.ViewModels
                 eventAggregator.Publish(InstallationError.General(PackageName, e.Status));
             }
 
-            // A completed update closes the window directly, without reaching the finished or
-            // restart pages.
-            if (LaunchAction.UpdateReplace == installationEnvironment.PlannedAction)
+            // A successful update closes the window directly, without reaching the finished or
+            // restart pages; a failed one goes on to show its error.
+            if (e.Status == 0 && LaunchAction.UpdateReplace == installationEnvironment.PlannedAction)
             {
                 installationEnvironment.Log("Automatically closing the window since update successful.");
                 // This is marshalled through Dispatch because the engine callback may arrive off
