@@ -120,15 +120,13 @@ namespace CESInstallUI.Core.ViewModels
         {
             var humanReadableSize = StrFormatByteSize(diskSpaceRequired.DiskSpaceRequired);
             // Free space is checked per volume, so only the root is used, for example "C:\" from
-            // "C:\Program Files\App".
-            var path = Path.GetPathRoot(InstallPath);
+            // "C:\Program Files\App"; a relative path is taken from the current directory.
+            var path = Path.GetPathRoot(Path.GetFullPath(InstallPath));
             InstallInformation = Core.SELECT_LOCATION_VIEW_INFORMATION(humanReadableSize, path);
 
             bool isUnc;
             // Unc paths do not have a drive info
             {
-                // The Uri constructor throws when the root is empty, as it is for a relative
-                // InstallPath.
                 isUnc = new Uri(path).IsUnc;
             }
 
