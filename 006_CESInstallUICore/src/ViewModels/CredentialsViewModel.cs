@@ -29,12 +29,14 @@ namespace CESInstallUI.Core.ViewModels
             installationEnvironment.Log("Entering CredentialsViewModel");
             base.OnCurrentPage();
            
-            // This handler is added on each OnCurrentPage call. Revisiting the page adds another
-            // handler, though setting the flag twice has no extra effect.
-            downloader.DownloadUnsuccessful += s =>
-            {
-                LoginUnauthorized = true;
-            };
+            // Removing first keeps the handler single when the page is entered again.
+            downloader.DownloadUnsuccessful -= OnLoginUnauthorized;
+            downloader.DownloadUnsuccessful += OnLoginUnauthorized;
+        }
+
+        private void OnLoginUnauthorized(string error)
+        {
+            LoginUnauthorized = true;
         }
 
         public bool LoginUnauthorized

@@ -47,13 +47,16 @@ namespace CESInstallUI.Core.ViewModels
 
         protected override void OnCurrentPage()
         {
-            // The subscriptions are added on every page entry and never removed, so repeated
-            // entries make each result fire its handlers several times.
+            // Removing first keeps the handlers single when the page is entered again.
+            downloader.DownloadSuccessful -= OnDownloadSuccessful;
+            downloader.DownloadSuccessful -= RevertCursor;
+            downloader.DownloadUnsuccessful -= OnDownloadUnsuccessful;
+            downloader.DownloadUnsuccessful -= RevertCursor;
             downloader.DownloadSuccessful += OnDownloadSuccessful;
-            downloader.DownloadSuccessful += _ => RevertCursor();
+            downloader.DownloadSuccessful += RevertCursor;
 
             downloader.DownloadUnsuccessful += OnDownloadUnsuccessful;
-            downloader.DownloadUnsuccessful += _ => RevertCursor();
+            downloader.DownloadUnsuccessful += RevertCursor;
             
             base.OnCurrentPage();
         }
@@ -73,7 +76,7 @@ namespace CESInstallUI.Core.ViewModels
             ErrorMessage = error;
         }
 
-        private static void RevertCursor()
+        private static void RevertCursor<TResult>(TResult result)
         {
             // Clears the wait-cursor override set in OnContinue on the current dispatcher.
             Dispatcher.CurrentDispatcher.BeginInvoke((Action) (() =>

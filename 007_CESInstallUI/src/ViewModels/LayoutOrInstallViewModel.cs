@@ -41,8 +41,8 @@ namespace CESInstallUI.ViewModels
         }
 
         /// <summary>
-        /// Both continue commands stay disabled from the moment a licence download starts, so a
-        /// second click cannot start another download.
+        /// Both continue commands stay disabled from the moment a licence download starts until
+        /// the page is shown again, so a second click cannot start another download.
         /// </summary>
         private bool CanExecuteContinue()
         {
@@ -81,6 +81,14 @@ namespace CESInstallUI.ViewModels
 
         public DelegateCommand LayoutCommand { get; }
 
+        protected override void OnCurrentPage()
+        {
+            // A download finished on an earlier visit no longer blocks continuing.
+            this.downloadingLicense = false;
+            this.InstallCommand.RaiseCanExecuteChanged();
+            this.LayoutCommand.RaiseCanExecuteChanged();
+        }
+
         private void OnExit()
         {
             base.OnRequestClose();
@@ -88,8 +96,9 @@ namespace CESInstallUI.ViewModels
 
         private void OnInstall()
         {
-            // Handlers are attached on every click and never detached here, so each further call
-            // to this method adds another pair.
+            // Removing first keeps the handlers single when Install is clicked on a later visit.
+            this.licenseDownloader.DownloadSuccessful -= OnDownloadSuccessful;
+            this.licenseDownloader.DownloadUnsuccessful -= OnDownloadUnsuccessful;
             this.licenseDownloader.DownloadSuccessful += OnDownloadSuccessful;
             this.licenseDownloader.DownloadUnsuccessful += OnDownloadUnsuccessful;
             var parameters = new NameValueCollection();

@@ -102,8 +102,12 @@ namespace CESInstallUI.ViewModels
             }
             else
             {
-                // Subscribing here means that every visit to a page with editions adds another
-                // pair of handlers.
+                // Removing first keeps the handlers single when the page is shown again, and a
+                // download finished on an earlier visit no longer blocks continuing.
+                licenseDownloader.DownloadSuccessful -= OnDownloadSuccessful;
+                licenseDownloader.DownloadUnsuccessful -= OnDownloadUnsuccessful;
+                this.downloadingLicense = false;
+                this.CreateDistributionCommand.RaiseCanExecuteChanged();
                 licenseDownloader.DownloadSuccessful += OnDownloadSuccessful;
                 licenseDownloader.DownloadUnsuccessful += OnDownloadUnsuccessful;
                 // preselect the first edition
@@ -162,8 +166,7 @@ namespace CESInstallUI.ViewModels
                 Mouse.OverrideCursor = Cursors.Wait;
             }));
 
-            // The command is disabled for the rest of the page's life, because no code path here
-            // clears the flag again.
+            // The command stays disabled until the page is shown again.
             this.downloadingLicense = true;
             this.CreateDistributionCommand.RaiseCanExecuteChanged();
             // Unlike the install page, both branches send the same parameters.
