@@ -30,8 +30,8 @@ namespace CESInstall.Bundle
                 CultureInfo cultureInfo = melrezoPackageInfo.Language != null
                     ? new CultureInfo(melrezoPackageInfo.Language)
                     : CultureInfo.InvariantCulture;
-                // DownloadUri is null when no download list is given; with a list, a package id
-                // absent from it makes FirstOrDefault return null and the property access throw.
+                // DownloadUri is null when no download list is given, and also for a package id
+                // absent from it, since FirstOrDefault then gives the empty DownloadPackageDTO struct.
                 var melrezoPackage = new MelrezoPackage.Builder
                 {
                     Id = package.Id,

@@ -107,9 +107,10 @@ namespace CESInstallUI.Banners
 
     private void OnUrlChanged( DependencyPropertyChangedEventArgs e )
     {
-      // Shows the arrow and hand cursor so the banner reads as clickable.
-      chevronGrid.Visibility = Visibility.Visible;
-      mainGrid.Cursor = Cursors.Hand;
+      // Shows the arrow and hand cursor so the banner reads as clickable, only while it has a Url.
+      var hasUrl = !string.IsNullOrEmpty(Url);
+      chevronGrid.Visibility = hasUrl ? Visibility.Visible : Visibility.Collapsed;
+      mainGrid.Cursor = hasUrl ? Cursors.Hand : null;
     }
 
     public string Url
