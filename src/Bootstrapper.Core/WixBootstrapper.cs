@@ -50,7 +50,7 @@ namespace Bootstrapper.Core
             eventAggregator = new SingleThreadedEventAggregator();
             installationEnvironment = new InstallationEnvironment<TPackageManager>(this);
 
-            InstallationLoggerProvider.Current = (IInstallationLogger)installationEnvironment;
+            InstallationLoggerProvider.Current = installationEnvironment;
 
             installationEvents = new InstallationEvents(this);
             eventAggregator.Subscribe(this);

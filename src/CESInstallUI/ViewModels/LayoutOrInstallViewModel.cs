@@ -123,7 +123,7 @@ namespace CESInstallUI.ViewModels
             // perpetual flag built above is dropped on this path.
             if (installationEnvironment.UserId.HasValue)
             {
-                this.licenseDownloader.Download(installationEnvironment.UserId.Value, (NameValueCollection)null);
+                this.licenseDownloader.Download(installationEnvironment.UserId.Value, null);
             }
             else
             {

@@ -34,13 +34,9 @@ namespace CESInstallUI.EduPack.ViewModels
         #endregion
 
         #region Base Overrides
-        /// <summary>
-        /// The environment must also implement IInstallationLogger, or the cast throws
-        /// InvalidCastException before the banners are set.
-        /// </summary>
         protected override void OnCurrentPage()
         {
-            ((IInstallationLogger)InstallationEnvironment).Log("Entering EduPackFinishedViewModel", Microsoft.Tools.WindowsInstallerXml.Bootstrapper.LogLevel.Verbose);
+            InstallationEnvironment.Log("Entering EduPackFinishedViewModel", LogLevel.Verbose);
             SetBanner();
         }
         #endregion
