@@ -150,8 +150,7 @@ namespace CESInstallUI.Core.ViewModels
         private void OnChangeLocation()
         {
             var changePath = new CommonOpenFileDialog {IsFolderPicker = true};
-            string initialDirectory = InstallPath;
-            changePath.InitialDirectory = initialDirectory;
+            changePath.InitialDirectory = InstallPath;
             if (changePath.ShowDialog() == CommonFileDialogResult.Ok)
             {
                 UserDefinedPath = changePath.FileName;

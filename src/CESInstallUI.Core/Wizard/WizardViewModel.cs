@@ -73,8 +73,7 @@ namespace CESInstallUI.Core.Wizard
         {
             // Navigation always goes through the state machine; the page only supplies the
             // trigger.
-            var nextPage = ViewModelConductor.MoveToNextView(stateTrigger);
-            CurrentPage = nextPage;
+            CurrentPage = ViewModelConductor.MoveToNextView(stateTrigger);
         }
 
         private void PageRequestClose(object sender, EventArgs e)

@@ -90,8 +90,7 @@ namespace CESInstallUI.Banners
 
     private void OnImageChanged( DependencyPropertyChangedEventArgs e )
     {
-      ImageSource imageSource = new ImageSourceConverter().ConvertFromString(Image) as ImageSource;
-      dpiImage.SourceBaseDpi = imageSource;
+      dpiImage.SourceBaseDpi = new ImageSourceConverter().ConvertFromString(Image) as ImageSource;
     }
 
     public string Image
