@@ -96,7 +96,7 @@ namespace Bootstrapper.Core
         /// <summary>
         /// Installation window associated with this instance of WiX.
         /// </summary>
-        public IntPtr hwndParent { get; set; }
+        public IntPtr HwndParent { get; set; }
         public bool UpdateAvailable { get; set; }
 
         public void Plan(LaunchAction action)
@@ -136,7 +136,7 @@ namespace Bootstrapper.Core
         {
             while (e != null)
             {
-                WixBootstrapper<TPackageManager>.IInstallationLogger.Log(e.Message, logLevel);
+                WixBootstrapper<TPackageManager>.InstallationLogger.Log(e.Message, logLevel);
 
                 e = e.InnerException;
             }

@@ -37,7 +37,7 @@ namespace Bootstrapper.Core
         public TPackageManager PackageManager { get; protected set; }
 
 
-        public static IInstallationLogger IInstallationLogger
+        public static IInstallationLogger InstallationLogger
         {
             get
             {
@@ -431,7 +431,7 @@ namespace Bootstrapper.Core
                 return;
             }
             Engine.Log(LogLevel.Verbose, "Plan complete");
-            Engine.Apply(installationEnvironment.hwndParent);
+            Engine.Apply(installationEnvironment.HwndParent);
         }
 
         protected override void OnShutdown(ShutdownEventArgs args)

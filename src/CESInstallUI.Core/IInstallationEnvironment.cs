@@ -44,7 +44,7 @@ namespace CESInstallUI.Core
         bool InstallSpanishUILanguage { get; set; }
         bool RestartRequired { get; set; }
         bool UpdateAvailable { get; set; }
-        IntPtr hwndParent { get; set; }
+        IntPtr HwndParent { get; set; }
         /// <summary>
         /// Plan with no argument leaves the action choice to the implementation; Detect runs before
         /// planning.

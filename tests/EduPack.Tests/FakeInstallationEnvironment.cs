@@ -35,7 +35,7 @@ namespace EduPack.Tests
         public bool InstallSpanishUILanguage { get; set; }
         public bool RestartRequired { get; set; }
         public bool UpdateAvailable { get; set; }
-        public IntPtr hwndParent { get; set; }
+        public IntPtr HwndParent { get; set; }
         public SecureCredentials UserCredentials { get; set; }
         public CRMContactID? UserId { get; set; }
 

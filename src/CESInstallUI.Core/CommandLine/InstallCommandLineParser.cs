@@ -17,7 +17,7 @@ namespace CESInstallUI.Core.CommandLine
         [NoUsage]
         private string downloadServiceEditions;
         [NoUsage]
-        private bool contactid = false;
+        private bool contactId = false;
 
         /// <summary>
         /// The switch name is lower case, while the two download service switches below use mixed
@@ -50,8 +50,8 @@ namespace CESInstallUI.Core.CommandLine
         [ValueUsage("ContactId", Name = "contactid", Optional = true)]
         public bool ContactId
         {
-            get { return contactid; }
-            set { contactid = value; }
+            get { return contactId; }
+            set { contactId = value; }
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace CESInstallUI.Core.ViewModels
         /// Write-only. The view sets it once its handle exists, so the environment has a parent
         /// window for its dialogs.
         /// </summary>
-        public IntPtr WindowHandle { set => installationEnvironment.hwndParent = value; }
+        public IntPtr WindowHandle { set => installationEnvironment.HwndParent = value; }
 
     }
 }
