@@ -21,7 +21,7 @@ namespace CESInstallUI.Model
             MelrezoPackages = melrezoPackages ?? throw new ArgumentNullException(nameof(melrezoPackages));
             foreach (var package in MelrezoPackages)
             {
-                package.SelectedChanged += (sender, e) => PackagesChanged?.Invoke(this, new EventArgs()); ;
+                package.SelectedChanged += (sender, e) => PackagesChanged?.Invoke(this, new EventArgs());
             }
             PrerequisitePackages = prerequisitePackages ?? throw new ArgumentNullException(nameof(prerequisitePackages));
         }
